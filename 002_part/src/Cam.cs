@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class Cam : MonoBehaviour
 {
+    public Transform targetPosition;
+    public float damp;
+
     public Cam() => damp = 5;
 
     public virtual void Update()
