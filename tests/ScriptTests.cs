@@ -30,9 +30,9 @@ public class ScriptTests
 		Assert.Equal (-0.4, Frame (zoom, 0.5f, closing).z, 4);
 		Assert.Equal (0, Frame (zoom, 0.5f, closing).z, 4);
 		Touch[] spreading = { Finger (105, 105, 5, 5), Finger (-5, -5, -5, -5) };
-		Assert.Equal (-0.6, Frame (zoom, 0.25f, spreading).z, 4);
+		Assert.Equal (-0.3, Frame (zoom, 0.25f, spreading).z, 4);
 		Assert.Equal (-1.8, Frame (zoom, 2, spreading).z, 4);
-		Assert.Equal (-1.2, Frame (zoom, 0.25f, Finger (100, 100, -5, -5), Finger (0, 0, 5, 5)).z, 4);
+		Assert.Equal (-1.5, Frame (zoom, 0.25f, Finger (100, 100, -5, -5), Finger (0, 0, 5, 5)).z, 4);
 		zoom.transform.rotation = Quaternion.LookRotation (new Vector3 (1, 0, 0));
 		Assert.Equal (0.6, Frame (zoom, 0.5f, closing).x, 4);
 	}

@@ -47,8 +47,7 @@ public class Zoom : MonoBehaviour
 					if (Mathf.Abs (distanceDelta) > minPinchDistance) {
 
 						// Each branch needs the fingers to move in opposite directions on one
-						// axis. More than one branch can match, so the move can apply several
-						// times in one frame.
+						// axis. Only the first branch that matches moves the camera.
 						if (currTouch1.x<lastTouch1.x && currTouch2.x >lastTouch2.x) {	
 							// Fingers closing moves forward. For example, 110 to 100 pixels gives
 							// 10, clamped to 4, so 4 * 0.3 = 1.2 units per second.
@@ -56,17 +55,17 @@ public class Zoom : MonoBehaviour
 							transform.Translate (Vector3.forward * zoomFactor * zoomSpeed * Time.deltaTime);	
 						}
 
-						if (currTouch1.x>lastTouch1.x && currTouch2.x <lastTouch2.x) {	
+						else if (currTouch1.x>lastTouch1.x && currTouch2.x <lastTouch2.x) {	
 							zoomFactor = Mathf.Clamp (lastDist - currDist, -4f, 4f);	
 							transform.Translate (Vector3.forward * zoomFactor * zoomSpeed * Time.deltaTime);	
 						}
 
-						if (currTouch1.y<lastTouch1.y && currTouch2.y >lastTouch2.y) {	
+						else if (currTouch1.y<lastTouch1.y && currTouch2.y >lastTouch2.y) {	
 							zoomFactor = Mathf.Clamp (lastDist - currDist, -4f, 4f);	
 							transform.Translate (Vector3.forward * zoomFactor * zoomSpeed * Time.deltaTime);	
 						}
 					
-						if (currTouch1.y>lastTouch1.y && currTouch2.y <lastTouch2.y) {	
+						else if (currTouch1.y>lastTouch1.y && currTouch2.y <lastTouch2.y) {	
 							zoomFactor = Mathf.Clamp (lastDist - currDist, -4f, 4f);	
 							transform.Translate (Vector3.forward * zoomFactor * zoomSpeed * Time.deltaTime);	
 						}
