@@ -11,14 +11,14 @@ public partial class Cam : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((bool)targetPosition)
+        if (targetPosition)
         {
             // Zero offset (target at camera position) gives LookRotation a zero vector; rotation
             // then falls back to identity.
-            Quaternion a = Quaternion.LookRotation(targetPosition.position - transform.position);
+            Quaternion targetRotation = Quaternion.LookRotation(targetPosition.position - transform.position);
             // Fraction is deltaTime*damp, e.g. 0.02*5 = 0.1 per frame; Slerp clamps values above
             // 1.
-            transform.rotation = Quaternion.Slerp(transform.rotation, a, Time.deltaTime * damp);
+            transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * damp);
         }
     }
 
